@@ -1,0 +1,15 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class volume : MonoBehaviour
+{
+    public AudioSource music;
+
+    public virtual void Start()
+    {
+        // A saved 50 gives 0.5; an unset key reads 0, muting music.
+        music.volume = PlayerPrefs.GetFloat("Volumen") / 100;
+    }
+}
