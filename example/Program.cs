@@ -1,0 +1,94 @@
+// Plays the host's part: builds a scene holding the scripts named on the command line, runs
+// frames, takes input lines from standard input and prints what the GUI drew and what happened.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+static class Program
+{
+	static int printed;
+
+	static void Main (string[] args)
+	{
+		if (args.Length == 0) {
+			Console.WriteLine ("usage: dotnet run --project example -- SCRIPT [SCRIPT ...]  (input: click X Y | type X Y TEXT | key NAME | wait SECONDS | quit)");
+			return;
+		}
+		System.Reflection.Assembly.Load ("Game");
+		Engine.Reset (args [0]);
+		if (!Build (args))
+			return;
+		Engine.Step ();
+		Print ();
+		string line;
+		while ((line = Console.ReadLine ()) != null) {
+			string[] w = line.Trim ().Split (new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0)
+				continue;
+			if (w [0] == "quit")
+				break;
+			string level = Application.loadedLevelName;
+			switch (w [0]) {
+			case "click":
+				Engine.Click (Number (w [1]), Number (w [2]));
+				Engine.Step ();
+				break;
+			case "type":
+				Engine.Type (Number (w [1]), Number (w [2]), w.Length > 3 ? w [3] : "");
+				Engine.Step ();
+				break;
+			case "key":
+				Engine.Key (w [1]);
+				Engine.Step ();
+				break;
+			case "wait":
+				for (float left = Number (w [1]); left > 0f; left -= 0.5f) {
+					Engine.Run (Math.Min (left, 0.5f));
+					if (left > 0.5f)
+						Print ();
+				}
+				break;
+			default:
+				Console.WriteLine ("unknown input: " + line);
+				continue;
+			}
+			Print ();
+			if (Application.loadedLevelName != level) {
+				if (!Build (new[] { Application.loadedLevelName }))
+					return;
+				Engine.Step ();
+				Print ();
+			}
+		}
+	}
+
+	static float Number (string text)
+	{
+		return float.Parse (text, CultureInfo.InvariantCulture);
+	}
+
+	static bool Build (string[] scripts)
+	{
+		foreach (string name in scripts)
+			if (Engine.TypeNamed (name) == null) {
+				Console.WriteLine ("scene " + name + " is not in this build");
+				return false;
+			}
+		GameObject cam = new GameObject ("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera> ();
+		foreach (string name in scripts)
+			new GameObject (name).AddComponent (name);
+		Console.WriteLine ("== scene " + Application.loadedLevelName + ": " + string.Join (", ", scripts));
+		return true;
+	}
+
+	static void Print ()
+	{
+		Console.WriteLine (string.Format (CultureInfo.InvariantCulture, "-- t={0:0.00}s, screen {1}x{2}", Time.time, Screen.width, Screen.height));
+		foreach (GuiCall c in Engine.Gui)
+			Console.WriteLine ("  " + c);
+		for (; printed < Engine.Events.Count; printed++)
+			Console.WriteLine ("  * " + Engine.Events [printed]);
+	}
+}
