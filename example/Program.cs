@@ -1,6 +1,8 @@
 // Plays the host's part: builds a scene holding the scripts named on the command line, runs
 // frames, takes input lines from standard input and prints what the GUI drew and what happened.
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Globalization;
 using UnityEngine;
 
@@ -11,7 +13,7 @@ static class Program
 	static void Main (string[] args)
 	{
 		if (args.Length == 0) {
-			Console.WriteLine ("usage: dotnet run --project example -- SCRIPT [SCRIPT ...]  (input: click X Y | type X Y TEXT | key NAME | wait SECONDS | quit)");
+			Console.WriteLine ("usage: dotnet run --project example -- SCRIPT [SCRIPT | NAME:COMPONENT ...]  (input: click X Y | type X Y TEXT | key NAME | wait SECONDS | quit)");
 			return;
 		}
 		System.Reflection.Assembly.Load ("Game");
@@ -67,19 +69,34 @@ static class Program
 		return float.Parse (text, CultureInfo.InvariantCulture);
 	}
 
-	static bool Build (string[] scripts)
+	/// <summary>
+	/// One object per name, holding the script of that name, or for "name:Type" an object of that
+	/// name holding that component. Unassigned object fields of the scripts take the object named
+	/// after the field, as a scene's inspector links would.
+	/// </summary>
+	static bool Build (string[] names)
 	{
-		foreach (string name in scripts)
-			if (Engine.TypeNamed (name) == null) {
+		foreach (string name in names)
+			if (Engine.TypeNamed (name.Substring (name.IndexOf (':') + 1)) == null) {
 				Console.WriteLine ("scene " + name + " is not in this build");
 				return false;
 			}
 		GameObject cam = new GameObject ("Main Camera");
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera> ();
-		foreach (string name in scripts)
-			new GameObject (name).AddComponent (name);
-		Console.WriteLine ("== scene " + Application.loadedLevelName + ": " + string.Join (", ", scripts));
+		List<Component> added = new List<Component> ();
+		foreach (string name in names) {
+			string[] parts = name.Split (':');
+			added.Add (new GameObject (parts [0]).AddComponent (parts [parts.Length - 1]));
+		}
+		foreach (Component c in added)
+			foreach (FieldInfo f in c.GetType ().GetFields ())
+				if (typeof(UnityEngine.Object).IsAssignableFrom (f.FieldType) && f.GetValue (c) as UnityEngine.Object == null) {
+					GameObject go = GameObject.Find (f.Name);
+					if (go != null)
+						f.SetValue (c, f.FieldType == typeof(GameObject) ? go : (object)go.GetComponent (f.FieldType.Name));
+				}
+		Console.WriteLine ("== scene " + Application.loadedLevelName + ": " + string.Join (", ", names));
 		return true;
 	}
 

@@ -153,6 +153,9 @@ namespace UnityEngine
 
 		static void Set (string key, object value)
 		{
+			object old;
+			if (values.TryGetValue (key, out old) && old.Equals (value))
+				return;
 			values [key] = value;
 			Engine.Record ("pref " + key + "=" + value);
 		}
