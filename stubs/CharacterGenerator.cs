@@ -8,6 +8,7 @@ public class CharacterGenerator
 	static readonly string[] characters = { "female", "male" };
 	internal string character;
 	internal string config;
+	internal static CharacterGenerator last;
 
 	public static bool ReadyToUse { get { return true; } }
 
@@ -30,6 +31,7 @@ public class CharacterGenerator
 
 	public GameObject Generate ()
 	{
+		last = this;
 		GameObject go = new GameObject (character);
 		go.AddComponent<Animator> ();
 		go.AddComponent<Animation> ();
