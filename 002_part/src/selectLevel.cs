@@ -23,8 +23,7 @@ public class selectLevel : MonoBehaviour {
 
 	void FixedUpdate () {
 
-        // Picks up the player when the trigger never fired, which init relies on when called from
-        // sibuLevel.
+        // Picks up the player when the trigger never fired.
         if (GameObject.FindWithTag("Player") && !player)
         {
             player = GameObject.FindWithTag("Player");
@@ -60,6 +59,7 @@ public class selectLevel : MonoBehaviour {
     /// </summary>
     public void init()
     {
+        player = GameObject.FindWithTag("Player");
         moveCamera();
     }
 }

@@ -40,3 +40,46 @@ static class Scene
 		Engine.Step ();
 	}
 }
+
+static class Make
+{
+	public static GameObject Object (string name, bool active = true, Vector3 at = default(Vector3))
+	{
+		GameObject go = new GameObject (name);
+		go.transform.position = at;
+		go.SetActive (active);
+		return go;
+	}
+
+	public static GameObject Player (Vector3 at = default(Vector3))
+	{
+		GameObject player = Object ("Player", true, at);
+		player.tag = "Player";
+		player.AddComponent<Animator> ();
+		player.AddComponent<BotControlScript> ();
+		player.AddComponent<CharacterController> ();
+		return player;
+	}
+
+	public static Camera MainCamera ()
+	{
+		GameObject cam = Object ("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<ThirdPersonCameraP> ();
+		return cam.AddComponent<Camera> ();
+	}
+
+	public static Collider Trigger (GameObject go)
+	{
+		Collider c = go.AddComponent<Collider> ();
+		c.isTrigger = true;
+		return c;
+	}
+
+	public static T Texture<T> (T script, params string[] fields)
+	{
+		foreach (string f in fields)
+			typeof(T).GetField (f).SetValue (script, Resources.Load (f));
+		return script;
+	}
+}
