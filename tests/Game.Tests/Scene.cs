@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -81,5 +82,59 @@ static class Make
 		foreach (string f in fields)
 			typeof(T).GetField (f).SetValue (script, Resources.Load (f));
 		return script;
+	}
+
+	/// <summary>
+	/// The common scene around the story scripts: the player, the main camera with its
+	/// controllers, the camera anchors and the panels that the scripts hand on to.
+	/// </summary>
+	public static GameObject Stage ()
+	{
+		GameObject player = Player ();
+		Camera cam = MainCamera ();
+		cam.gameObject.AddComponent<ThirdPersonCamera> ();
+		cameraRot rot = cam.gameObject.AddComponent<cameraRot> ();
+		rot.enabled = false;
+		rot.tlaloc = Object ("tlaloc0").transform;
+		Object ("viewBackPos");
+		Object ("CamPos");
+		Object ("ins1").AddComponent<desLibro> ().enabled = false;
+		Object ("d3").AddComponent<messageC> ().enabled = false;
+		Object ("d4").AddComponent<messageC> ().enabled = false;
+		Object ("Aguila").AddComponent<FlightSim> ();
+		Object ("ship", false).AddComponent<shipControl> ().enabled = false;
+		return player;
+	}
+
+	/// <summary>
+	/// Adds the script on its own object (with an AudioSource and a trigger), and fills its
+	/// unassigned inspector fields as a scene would: the camera, the object named after the field
+	/// or a new one, two subtitle lines, placeholder textures.
+	/// </summary>
+	public static MonoBehaviour Script (string name)
+	{
+		GameObject go = Object (name);
+		go.AddComponent<AudioSource> ();
+		Trigger (go);
+		MonoBehaviour s = (MonoBehaviour)go.AddComponent (name);
+		foreach (FieldInfo f in s.GetType ().GetFields ()) {
+			GameObject named = Engine.objects.Find (o => o.name == f.Name);
+			if (f.Name == "cam" && f.FieldType == typeof(Transform))
+				f.SetValue (s, Camera.main.transform);
+			else if (f.FieldType == typeof(Transform) && f.GetValue (s) == null) {
+				named = named ?? Object (f.Name);
+				if (named.GetComponent<Animator> () == null)
+					named.AddComponent<Animator> ();
+				f.SetValue (s, named.transform);
+			} else if (f.FieldType == typeof(GameObject) && f.GetValue (s) == null)
+				f.SetValue (s, named ?? Object (f.Name, false));
+			else if (f.FieldType == typeof(Texture2D))
+				f.SetValue (s, Resources.Load (f.Name));
+			else if (f.FieldType == typeof(string[]) && ((string[])f.GetValue (s)).Length == 0)
+				f.SetValue (s, new[] { "uno", "dos" });
+			else if (f.FieldType == typeof(string) && (string)f.GetValue (s) == "")
+				f.SetValue (s, f.Name);
+		}
+		return s;
 	}
 }
