@@ -21,18 +21,19 @@ public class chooseObject : MonoBehaviour {
 			}
 			// Approximately on a value that is only approached by Lerp may never become true, so
 			// doit can stay set.
-			if(Mathf.Approximately(spheres[0].position.y,iniPos[0].y))doit=false;
+			if(Mathf.Approximately(spheres[0].position.y,iniPos[0].y)){
+				doit=false;
+				spheres.Clear ();
+				iniPos.Clear ();
+			}
 		}
 	}
 	public void desbloquear(){
-		doit = true;
+		doit = spheres.Count > 0;
 		for (int a=0;a<blocked.Count;a++){
 			blocked[a].collider.enabled=true;
 		}
-		// After clearing, a second call leaves the lists empty, and spheres[0] in FixedUpdate
-		// would then throw.
+		// The spheres are let go once FixedUpdate has brought them back.
 		blocked.Clear ();
-		spheres.Clear ();
-		iniPos.Clear ();
 	}
 }
