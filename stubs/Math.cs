@@ -216,7 +216,7 @@ namespace UnityEngine
 			return new Quaternion (-q.x, -q.y, -q.z, q.w);
 		}
 
-		Quaternion Normalized ()
+		internal Quaternion Normalized ()
 		{
 			float m = (float)Math.Sqrt (x * x + y * y + z * z + w * w);
 			return m > 0f ? new Quaternion (x / m, y / m, z / m, w / m) : identity;

@@ -358,7 +358,7 @@ namespace UnityEngine
 
 		public Quaternion rotation {
 			get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
-			set { localRotation = parentTransform == null ? value : Quaternion.Inverse (parentTransform.rotation) * value; }
+			set { localRotation = parentTransform == null ? value.Normalized () : Quaternion.Inverse (parentTransform.rotation) * value.Normalized (); }
 		}
 
 		public Vector3 eulerAngles {
