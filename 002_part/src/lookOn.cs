@@ -72,7 +72,7 @@ public class lookOn : MonoBehaviour {
 		label.fontSize = (Screen.width + Screen.height) / 100;
 		GUI.DrawTexture (new Rect (Input.mousePosition.x - cursorSizeX / 2, Screen.height - Input.mousePosition.y - cursorSizeY / 2, cursorSizeX, cursorSizeY), a);
 		GUI.Label (new Rect (Input.mousePosition.x -cursorSizeX * 1.5f, Screen.height - Input.mousePosition.y - cursorSizeY / 2, cursorSizeX * 3, cursorSizeY * 2), f1 + " y " + f2);
-		if (countL > 5 && countL <= 10) {
+		if (countL >= 5 && countL <= 10) {
 			GUI.Label (new Rect (Screen.width / 100, Screen.height / 6, Screen.width * 0.1f, Screen.height / 25), "Calcule el Maximo Comun Divisor de: " + f1 + " y " + f2, label);
 		} else {
 			GUI.Label (new Rect (Screen.width / 100, Screen.height / 6, Screen.width * 0.1f, Screen.height / 25), "Calcule el: Minimo Comun Multiplo de: " + f1 + " y " + f2, label);
