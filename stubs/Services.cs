@@ -61,7 +61,7 @@ namespace UnityEngine
 
 	public sealed class Input
 	{
-		internal static HashSet<KeyCode> held = new HashSet<KeyCode> (), down = new HashSet<KeyCode> (), up = new HashSet<KeyCode> ();
+		internal static HashSet<KeyCode> held = new HashSet<KeyCode> (), down = new HashSet<KeyCode> ();
 		internal static bool mouseHeld, mouseDown;
 
 		public static Vector3 mousePosition { get; internal set; }
