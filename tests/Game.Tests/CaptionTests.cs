@@ -120,10 +120,10 @@ public class CaptionTests
 		Assert.Equal (!freezes, control.enabled);
 		Assert.All (handsOn.Split (' ').Where (h => h != ""), h => Assert.False (On (h)));
 		if (script == "desLibro") {
-			Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "text2"));
+			Scene.Click (Scene.Button ("text2"));
 			Assert.Contains ("open http://www.readings.example/book", Engine.Events);
 		}
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == ""));
+		Scene.Click (Scene.Button (""));
 		Assert.True (control.enabled);
 		Assert.False (notice);
 		Assert.All (handsOn.Split (' ').Where (h => h != ""), h => Assert.True (On (h)));

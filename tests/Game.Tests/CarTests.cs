@@ -9,8 +9,7 @@ public class CarTests
 	public CarTests ()
 	{
 		Scene.New ();
-		manager = Make.Object ("GameManager").AddComponent<GameManager> ();
-		manager.energy = 5;
+		manager = Make.Manager (5);
 	}
 
 	static void Drive (Rigidbody car, Component to)
@@ -47,7 +46,7 @@ public class CarTests
 		Assert.Equal (4, manager.energy);
 		Engine.Run (2.1f);
 		Scene.Type (Scene.Drawn ("TextField") [0], "40");
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "Comprobar"));
+		Scene.Click (Scene.Button ("Comprobar"));
 		Assert.True (driver.enabled && respawn.enabled);
 		Assert.NotEqual (0f, wheels.wheels [0].eulerAngles.y, 1);
 
@@ -67,21 +66,21 @@ public class CarTests
 		Assert.True (car.isKinematic);
 		Assert.Equal (Vector3.zero, car.velocity);
 		Scene.Type (Scene.Drawn ("TextField") [0], "20");
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "Comprobar"));
+		Scene.Click (Scene.Button ("Comprobar"));
 		Assert.False (points [0].bloqueo);
 		Assert.False (car.isKinematic);
 		Assert.True (driver.enabled);
 
 		Drive (car, points [1]);
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "mal"));
+		Scene.Click (Scene.Button ("mal"));
 		Assert.Equal (3, manager.energy);
 		Engine.Run (2.1f);
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "bien"));
+		Scene.Click (Scene.Button ("bien"));
 		Assert.True (driver.enabled && !car.isKinematic);
 
 		Drive (car, points [2]);
 		Assert.True (points [2].end.activeSelf);
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "si"));
+		Scene.Click (Scene.Button ("si"));
 		Assert.True (driver.enabled && !car.isKinematic);
 
 		stop halt = Make.Object ("stop", true, new Vector3 (0, 0, 100)).AddComponent<stop> ();
@@ -168,7 +167,7 @@ public class CarTests
 		Assert.False (end.iceCube.gameObject.activeSelf || end.waterDown.activeSelf);
 		Assert.Equal (4f, end.water.position.y, 3);
 		player.GetComponent<BotControlScript> ().enabled = false;
-		GuiCall accept = Scene.Drawn ("Button").Single (b => b.text == "");
+		GuiCall accept = Scene.Button ("");
 		Engine.Click (accept.rect.x + 5, accept.rect.y + 5);
 		Engine.Step ();
 		Assert.True (player.GetComponent<BotControlScript> ().enabled);
@@ -187,12 +186,12 @@ public class CarTests
 		quiz.leverPos.rotation = Quaternion.AngleAxis (60, Vector3.forward);
 		Engine.Step ();
 		Assert.False (player.GetComponent<BotControlScript> ().enabled);
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "c"));
+		Scene.Click (Scene.Button ("c"));
 		Engine.Step ();
 		Assert.NotNull (Scene.Label ("Incorrecto"));
 		Assert.Equal (4, manager.energy);
 		Engine.Run (2f);
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "b"));
+		Scene.Click (Scene.Button ("b"));
 		Assert.True (GameObject.Find ("d5").GetComponent<messageC> ().enabled);
 		Engine.Run (5f);
 		Assert.Equal (60f, quiz.lever.eulerAngles.z, 0);

@@ -56,7 +56,7 @@ public class CutsceneTests
 		medallon2 m = (medallon2)Make.Script ("medallon2");
 		Engine.Step ();
 		Assert.False (control.enabled);
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "No"));
+		Scene.Click (Scene.Button ("No"));
 		Assert.True (control.enabled);
 		Assert.False (m.Medallon.activeSelf);
 		Engine.Step ();

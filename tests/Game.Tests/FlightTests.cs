@@ -9,13 +9,7 @@ public class FlightTests
 	public FlightTests ()
 	{
 		Scene.New ("espacio");
-		manager = Make.Object ("GameManager").AddComponent<GameManager> ();
-		manager.energy = 5;
-	}
-
-	static GuiCall Button (string text)
-	{
-		return Scene.Drawn ("Button").Single (b => b.text == text);
+		manager = Make.Manager (5);
 	}
 
 	[Fact]
@@ -67,11 +61,11 @@ public class FlightTests
 		Assert.Equal (4, manager.energy);
 		Engine.Run (2f);
 		Scene.Type (Scene.Drawn ("TextField") [0], "12");
-		Scene.Click (Button (""));
-		Scene.Click (Button ("a"));
+		Scene.Click (Scene.Button (""));
+		Scene.Click (Scene.Button ("a"));
 		Assert.Equal (3, manager.energy);
 		Engine.Run (2f);
-		Scene.Click (Button ("c"));
+		Scene.Click (Scene.Button ("c"));
 		Assert.True (ship.enabled);
 		Assert.False (quiz.enabled);
 
@@ -181,12 +175,12 @@ public class FlightTests
 		Assert.Same (hook.transform, rock.transform.parent);
 		Assert.False (hook.perm || ship.GetComponent<shipControl> ().enabled || rock.message.activeSelf);
 		Assert.Equal (Vector3.zero, rock.rigidbody.velocity);
-		Scene.Click (Button ("no"));
+		Scene.Click (Scene.Button ("no"));
 		Assert.Equal (4, manager.energy);
 		Engine.Run (2f);
-		Scene.Click (Button ("si"));
+		Scene.Click (Scene.Button ("si"));
 		Engine.Step ();
-		Scene.Click (Button ("uno"));
+		Scene.Click (Scene.Button ("uno"));
 		Assert.True (ship.GetComponent<shipControl> ().enabled);
 
 		spaceProblem problem = (spaceProblem)Make.Script ("spaceProblem");
@@ -194,10 +188,10 @@ public class FlightTests
 		problem.textB = new[] { "x", "y", "z" };
 		Engine.Step ();
 		Assert.False (ship.GetComponent<shipControl> ().enabled);
-		Scene.Click (Button ("y"));
+		Scene.Click (Scene.Button ("y"));
 		Assert.Equal (3, manager.energy);
 		Engine.Run (2f);
-		Scene.Click (Button ("z"));
+		Scene.Click (Scene.Button ("z"));
 		Assert.True (problem.insMeteor.activeSelf);
 		Assert.False (problem);
 	}

@@ -62,8 +62,7 @@ public class GeometryTests
 	{
 		GameObject player = Make.Stage ();
 		player.transform.position = new Vector3 (0, 0, -50);
-		GameManager manager = Make.Object ("GameManager").AddComponent<GameManager> ();
-		manager.energy = 5;
+		GameManager manager = Make.Manager (5);
 		ladder.L = Make.Object ("ladder", false).AddComponent<ladder> ();
 		Make.Object ("Walk").AddComponent<AudioSource> ();
 		activateE2 station = (activateE2)Make.Script ("activateE2");
@@ -149,8 +148,7 @@ public class GeometryTests
 	[Fact]
 	public void EnergyAndPointsShowOnceEnabled ()
 	{
-		GameManager manager = Make.Object ("GameManager").AddComponent<GameManager> ();
-		manager.energy = 3;
+		GameManager manager = Make.Manager (3);
 		manager.enabled = false;
 		GameObject player = Make.Player (new Vector3 (0, 0, -50));
 		player.AddComponent<PlayerScript> ();

@@ -10,16 +10,10 @@ public class LadderTests
 	public LadderTests ()
 	{
 		Scene.New ();
-		manager = Make.Object ("GameManager").AddComponent<GameManager> ();
-		manager.energy = 5;
+		manager = Make.Manager (5);
 		player = Make.Stage ();
 		player.transform.position = new Vector3 (0, 0, -50);
 		Make.Object ("Walk").AddComponent<AudioSource> ();
-	}
-
-	static GuiCall Button (string text)
-	{
-		return Scene.Drawn ("Button").Single (b => b.text == text);
 	}
 
 	static void ClickOn (Transform t)

@@ -145,7 +145,7 @@ public class RiddleTests
 
 		player.transform.position = altar.transform.position;
 		Engine.Step ();
-		Scene.Click (Scene.Drawn ("Button").Single (b => b.text == "Si"));
+		Scene.Click (Scene.Button ("Si"));
 		Assert.Null (taked.taked);
 		Assert.Same (altar.newObjPos, grain.transform.parent);
 		Assert.True (altar.flame.activeSelf && grain.renderer.enabled);

@@ -24,6 +24,11 @@ static class Scene
 		return Engine.Gui.Where (c => c.kind == kind).ToArray ();
 	}
 
+	public static GuiCall Button (string text)
+	{
+		return Engine.Gui.Single (c => c.kind == "Button" && c.text == text);
+	}
+
 	public static GuiCall Label (string text)
 	{
 		return Engine.Gui.FirstOrDefault (c => c.kind == "Label" && c.text == text);
@@ -60,6 +65,13 @@ static class Make
 		player.AddComponent<BotControlScript> ();
 		player.AddComponent<CharacterController> ();
 		return player;
+	}
+
+	public static GameManager Manager (int energy)
+	{
+		GameManager manager = Object ("GameManager").AddComponent<GameManager> ();
+		manager.energy = energy;
+		return manager;
 	}
 
 	public static Camera MainCamera ()

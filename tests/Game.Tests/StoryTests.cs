@@ -255,7 +255,7 @@ public class StoryTests
 		Engine.Run (9f);
 		Assert.NotNull (Scene.Label ("Adios"));
 		Engine.Run (11f);
-		GuiCall accept = Scene.Drawn ("Button").Single (b => b.text == "Aceptar");
+		GuiCall accept = Scene.Button ("Aceptar");
 		Scene.Click (accept);
 		Assert.Equal ("Yes", PlayerPrefs.GetString ("SL"));
 		Assert.True (zone.gameObject.activeSelf);

@@ -10,18 +10,12 @@ public class WaterAndCultureTests
 	public WaterAndCultureTests ()
 	{
 		Scene.New ();
-		manager = Make.Object ("GameManager").AddComponent<GameManager> ();
-		manager.energy = 5;
+		manager = Make.Manager (5);
 		player = Make.Stage ();
 		player.transform.position = new Vector3 (0, 0, -50);
 		Make.Object ("Walk").AddComponent<AudioSource> ();
 		Make.Object ("Take").AddComponent<AudioSource> ();
 		ladder.L = Make.Object ("ladder", false).AddComponent<ladder> ();
-	}
-
-	static GuiCall Button (string text)
-	{
-		return Scene.Drawn ("Button").Single (b => b.text == text);
 	}
 
 	[Fact]
@@ -60,26 +54,26 @@ public class WaterAndCultureTests
 		Assert.Same (board.boat.transform, player.transform.parent);
 		Assert.False (player.GetComponent<BotControlScript> ().enabled || player.GetComponent<CharacterController> ().enabled);
 		Assert.True (board.sKey.activeSelf && board.puerta.activeSelf && board.cam2.activeSelf && !board.cam1.activeSelf && !board.mapa.activeSelf);
-		Scene.Click (Button (""));
+		Scene.Click (Scene.Button (""));
 		Assert.True (water.enabled && board.boat.GetComponent<boat> ().enabled);
 
 		Engine.Step ();
 		string up = water.suma1.ToString (), down = water.resta2.ToString ();
 		Assert.Equal (0, water.suma1 % 2);
 		Assert.Equal (1, water.suma2 % 2);
-		Scene.Click (Button ("+"));
-		Scene.Click (Button (up));
-		Scene.Click (Button ("-"));
-		Scene.Click (Button ("Borrar"));
+		Scene.Click (Scene.Button ("+"));
+		Scene.Click (Scene.Button (up));
+		Scene.Click (Scene.Button ("-"));
+		Scene.Click (Scene.Button ("Borrar"));
 		Assert.Equal ("+" + up, water.formulaS);
-		Scene.Click (Button ("Limpiar"));
+		Scene.Click (Scene.Button ("Limpiar"));
 		Assert.Empty (water.formula);
-		Scene.Click (Button ("+"));
-		Scene.Click (Button (up));
-		Scene.Click (Button ("-"));
-		Scene.Click (Button (down));
+		Scene.Click (Scene.Button ("+"));
+		Scene.Click (Scene.Button (up));
+		Scene.Click (Scene.Button ("-"));
+		Scene.Click (Scene.Button (down));
 		Assert.Equal ("+" + up + "-" + down, water.formulaS);
-		Scene.Click (Button ("Aplicar"));
+		Scene.Click (Scene.Button ("Aplicar"));
 		Engine.Run (4f);
 		Assert.InRange (water.transform.position.y, -12.5f + water.suma1 - 0.01f, -12.5f + water.suma1 + 0.5f);
 		Assert.All (keys, k => Assert.False (k.collider.enabled));
@@ -88,7 +82,7 @@ public class WaterAndCultureTests
 		Assert.Equal ((-water.suma1 - water.suma2).ToString (), keys [0].GetComponentInChildren<TextMesh> ().text);
 		Assert.All (keys, k => Assert.True (k.collider.enabled));
 		Assert.Equal (4, manager.energy);
-		Assert.NotNull (Button ("Aplicar"));
+		Assert.NotNull (Scene.Button ("Aplicar"));
 		Assert.Empty (water.formula);
 
 		foreach (GameObject k in keys) {
@@ -121,9 +115,9 @@ public class WaterAndCultureTests
 		label.transform.parent = key.transform;
 		label.AddComponent<TextMesh> ();
 		label.AddComponent<distance> ();
-		Scene.Click (Button ("+"));
-		Scene.Click (Button (water.suma1.ToString ()));
-		Scene.Click (Button ("Aplicar"));
+		Scene.Click (Scene.Button ("+"));
+		Scene.Click (Scene.Button (water.suma1.ToString ()));
+		Scene.Click (Scene.Button ("Aplicar"));
 		Engine.Run (4.1f);
 		Assert.Equal ("0", label.GetComponent<TextMesh> ().text);
 		Assert.Equal (5, manager.energy);
@@ -157,7 +151,7 @@ public class WaterAndCultureTests
 		player.transform.position = deity.transform.position;
 		Engine.Step ();
 		Assert.NotNull (Scene.Label ("Faltan vasijas"));
-		Scene.Click (Button (""));
+		Scene.Click (Scene.Button (""));
 		Assert.True (player.GetComponent<BotControlScript> ().enabled);
 
 		deity.count = 7;
@@ -168,7 +162,7 @@ public class WaterAndCultureTests
 		Engine.Step ();
 		Assert.False (GameObject.Find ("ins2").GetComponent<insRun> ().enabled);
 		Engine.Run (0.6f);
-		Scene.Click (Button ("Si"));
+		Scene.Click (Scene.Button ("Si"));
 		Assert.True (deity.vasijas [0].activeSelf && deity.rio.activeSelf);
 		Assert.False (deity.medallon.activeSelf || deity.vasijas [0].collider.enabled);
 		Assert.Same (deity.sky [1], RenderSettings.skybox);
@@ -178,7 +172,7 @@ public class WaterAndCultureTests
 		Assert.True (deity.medallon.activeSelf);
 		Assert.Equal (deity.medallonNP.position, deity.medallon.transform.position);
 		Assert.Same (deity.sky [0], RenderSettings.skybox);
-		Scene.Click (Button (""));
+		Scene.Click (Scene.Button (""));
 		Assert.False (deity.limiteP);
 		Assert.True (GameObject.Find ("ins3").GetComponent<insRun> ().enabled);
 		Assert.True (player.GetComponent<BotControlScript> ().enabled);
@@ -231,10 +225,10 @@ public class WaterAndCultureTests
 		Assert.False (player.GetComponent<BotControlScript> ().enabled);
 		Assert.NotNull (Scene.Label ("text2"));
 		Engine.Run (6.1f);
-		Scene.Click (Button ("Inca"));
+		Scene.Click (Scene.Button ("Inca"));
 		Engine.Run (1.1f);
 		Assert.Equal (4, manager.energy);
-		Scene.Click (Button ("Azteca"));
+		Scene.Click (Scene.Button ("Azteca"));
 		Assert.Equal (1, quiz.countC [1]);
 		Engine.Step ();
 		Assert.NotNull (Scene.Label ("1/5"));
