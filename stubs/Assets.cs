@@ -1,6 +1,8 @@
 // Stand-ins for asset-store and sample scripts that no registry serves (character and camera
 // controllers, flight and car AI, the NJG minimap, NGUI's sprite and tooltip): not their code.
-// The project only switches these on and off, and reads or sets the few members declared here.
+// The project only switches these on and off, and reads or sets the few members declared here;
+// the car driver drives its body forward, and a map icon fades out after its item's delay.
+using System.Collections;
 using UnityEngine;
 
 public class BotControlScript : MonoBehaviour
@@ -29,6 +31,13 @@ public class FlightSim : MonoBehaviour
 
 public class AIDriverController : MonoBehaviour
 {
+	public float topSpeed = 5f;
+
+	void FixedUpdate ()
+	{
+		if (!rigidbody.isKinematic)
+			rigidbody.velocity = transform.forward * topSpeed;
+	}
 }
 
 public class AIRespawnController : MonoBehaviour
@@ -66,8 +75,8 @@ namespace NJG
 	public class UIMapIconBase : MonoBehaviour
 	{
 		public NJGMapItem item;
-		public float alpha;
-		public Vector3 onHoverScale;
+		public float alpha = 1f;
+		public Vector3 onHoverScale = new Vector3 (1.2f, 1.2f, 1.2f);
 		public bool isLooping;
 		public Holoville.HOTween.TweenParms tweenParms = new Holoville.HOTween.TweenParms ();
 		public Transform cachedTransform;
@@ -75,6 +84,17 @@ namespace NJG
 		protected virtual void Start ()
 		{
 			cachedTransform = transform;
+			if (item.fadeOutAfterDelay > 0f)
+				StartCoroutine (FadeOut ());
+		}
+
+		IEnumerator FadeOut ()
+		{
+			yield return new WaitForSeconds (item.fadeOutAfterDelay);
+			while (alpha > 0f) {
+				alpha = Mathf.Clamp (alpha - Time.deltaTime, 0f, 1f);
+				yield return null;
+			}
 		}
 	}
 

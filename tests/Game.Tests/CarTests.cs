@@ -12,12 +12,6 @@ public class CarTests
 		manager = Make.Manager (5);
 	}
 
-	static void Drive (Rigidbody car, Component to)
-	{
-		car.transform.position = to.transform.position;
-		Engine.Step ();
-	}
-
 	[Fact]
 	public void KineticQuizStartsTheCarAndTheStopsOpenTheNextQuestions ()
 	{
@@ -53,54 +47,46 @@ public class CarTests
 		stopPoints[] points = new stopPoints[3];
 		for (int i = 0; i < 3; i++) {
 			points [i] = (stopPoints)Make.Script ("stopPoints");
-			points [i].transform.position = new Vector3 (0, 0, 20 * (i + 1));
+			points [i].transform.position = new Vector3 (0, 0, 10 * (i + 1));
 			points [i].car = quiz.gameObject;
 			points [i].ans2 = i == 0;
 			points [i].ans3 = i == 1;
 			points [i].ans4 = i == 2;
 			points [i].finish = i == 2;
 		}
-		car.velocity = new Vector3 (0, 0, 5);
-		Drive (car, points [0]);
+		Engine.Run (2f);
+		Assert.InRange (car.transform.position.z, 8f, 10f);
 		Assert.False (driver.enabled || respawn.enabled);
 		Assert.True (car.isKinematic);
 		Assert.Equal (Vector3.zero, car.velocity);
+		Engine.Run (1f);
+		Assert.InRange (car.transform.position.z, 8f, 10f);
 		Scene.Type (Scene.Drawn ("TextField") [0], "20");
 		Scene.Click (Scene.Button ("Comprobar"));
 		Assert.False (points [0].bloqueo);
 		Assert.False (car.isKinematic);
 		Assert.True (driver.enabled);
 
-		Drive (car, points [1]);
+		Engine.Run (2.2f);
+		Assert.True (car.isKinematic);
 		Scene.Click (Scene.Button ("mal"));
 		Assert.Equal (3, manager.energy);
 		Engine.Run (2.1f);
 		Scene.Click (Scene.Button ("bien"));
 		Assert.True (driver.enabled && !car.isKinematic);
 
-		Drive (car, points [2]);
+		Engine.Run (2.2f);
+		Assert.InRange (car.transform.position.z, 28f, 30f);
 		Assert.True (points [2].end.activeSelf);
 		Scene.Click (Scene.Button ("si"));
 		Assert.True (driver.enabled && !car.isKinematic);
-
-		stop halt = Make.Object ("stop", true, new Vector3 (0, 0, 100)).AddComponent<stop> ();
-		Make.Trigger (halt.gameObject);
-		stop2 halt2 = Make.Object ("stop2", true, new Vector3 (0, 0, 120)).AddComponent<stop2> ();
-		Make.Trigger (halt2.gameObject).transform.localScale = Vector3.one;
-		quiz.show = false;
-		car.velocity = new Vector3 (0, 0, 5);
-		Drive (car, halt);
-		Assert.Equal (Vector3.zero, car.velocity);
-		Assert.True (quiz.show && !wheels.enabled && !halt.gameObject.activeSelf);
-		quiz.show = false;
-		wheels.enabled = true;
-		Drive (car, halt2);
-		Assert.True (quiz.show && !wheels.enabled && !halt2.collider.enabled);
+		Engine.Run (1f);
+		Assert.True (car.transform.position.z > 32f);
 		Assert.Empty (Engine.Errors);
 	}
 
 	[Fact]
-	public void TurnsAndPushesMoveTheCar ()
+	public void TurnsAndPushesMoveTheCarUntilTheStopsHaltIt ()
 	{
 		eCinetica quiz = Make.Object ("car").AddComponent<eCinetica> ();
 		quiz.gameObject.tag = "Car";
@@ -108,8 +94,7 @@ public class CarTests
 		Rigidbody car = quiz.gameObject.AddComponent<Rigidbody> ();
 		moveW wheels = quiz.gameObject.AddComponent<moveW> ();
 		wheels.enabled = false;
-		Engine.Step ();
-		rotateCar turn = Make.Object ("turn", true, new Vector3 (0, 0, 10)).AddComponent<rotateCar> ();
+		rotateCar turn = Make.Object ("turn").AddComponent<rotateCar> ();
 		Make.Trigger (turn.gameObject);
 		turn.car = car.transform;
 		turn.rot = 90;
@@ -118,16 +103,23 @@ public class CarTests
 		push.enabled = false;
 		push.car = car;
 		push.impT = 1;
-		car.velocity = new Vector3 (0, 0, 1);
-		Drive (car, turn);
+		stop2 halt2 = Make.Object ("stop2", true, new Vector3 (-2, 0, 0)).AddComponent<stop2> ();
+		Make.Trigger (halt2.gameObject);
+		stop halt = Make.Object ("stop", true, new Vector3 (-5, 0, 0)).AddComponent<stop> ();
+		Make.Trigger (halt.gameObject);
+		Engine.Step ();
 		Assert.False (quiz.show);
 		Engine.Run (1.05f);
 		Assert.InRange (car.transform.eulerAngles.y, 265f, 271f);
-		Assert.True (push.enabled && wheels.enabled);
-		Engine.Run (1f);
+		Assert.True (push.enabled && wheels.enabled && !turn.enabled);
 		Assert.False (quiz.show);
-		Assert.Equal (-5f, car.velocity.x, 0);
-		Assert.False (turn.enabled);
+		Engine.Run (0.7f);
+		Assert.True (quiz.show && !wheels.enabled && !halt2.collider.enabled);
+		Assert.InRange (car.velocity.x, -2f, -0.1f);
+		Engine.Run (2f);
+		Assert.Equal (Vector3.zero, car.velocity);
+		Assert.False (halt.gameObject.activeSelf);
+		Assert.InRange (car.transform.position.x, -4.1f, -3.9f);
 	}
 
 	[Fact]
