@@ -369,7 +369,7 @@ namespace UnityEngine
 
 		public static float Round (float f)
 		{
-			return (float)Math.Round (f);
+			return (float)Math.Round (f) + 0f;
 		}
 
 		public static int RoundToInt (float f)

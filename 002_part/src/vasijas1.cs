@@ -120,10 +120,6 @@ public class vasijas1 : MonoBehaviour {
 	{
 		if(other.tag == "Player")
 		{
-			// The trigger is switched off on first touch, so later entries do nothing until it is
-			// turned back on.
-			collider.enabled = false;
-			
 			player = other.gameObject;
 			other.GetComponent<BotControlScript>().enabled = false;
 			other.GetComponent<Animator>().SetFloat("Speed", 0f );

@@ -154,15 +154,7 @@ public class GeometryTests
 		player.AddComponent<PlayerScript> ();
 		vasijas1.V = Make.Object ("vasijas", false).AddComponent<vasijas1> ();
 		Make.Object ("Take").AddComponent<AudioSource> ();
-		Make.Object ("hint").AddComponent<messageS> ().enabled = false;
-		takeV piece = Make.Object ("piece", true, new Vector3 (10, 0, 0)).AddComponent<takeV> ();
-		Make.Trigger (piece.gameObject);
-		piece.GtoF = "hint";
-		piece.newPos = Make.Object ("away", true, new Vector3 (0, -100, 0)).transform;
-		piece.particle1 = Make.Object ("p1");
-		piece.particle1.AddComponent<ParticleEmitter> ();
-		piece.particle2 = Make.Object ("p2");
-		piece.particle2.AddComponent<ParticleEmitter> ();
+		takeV piece = Make.Piece (new Vector3 (10, 0, 0));
 		GameObject javelin = Make.Object ("javelin", true, new Vector3 (20, 0, 0));
 		javelin.tag = "javeline";
 		javelin.AddComponent<Collider> ();

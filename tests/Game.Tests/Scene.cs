@@ -74,6 +74,21 @@ static class Make
 		return manager;
 	}
 
+	/// <summary>A vessel piece that shows the "hint" caption when taken.</summary>
+	public static takeV Piece (Vector3 at)
+	{
+		Object ("hint").AddComponent<messageS> ().enabled = false;
+		takeV piece = Object ("piece", true, at).AddComponent<takeV> ();
+		Trigger (piece.gameObject);
+		piece.GtoF = "hint";
+		piece.newPos = Object ("away", true, new Vector3 (0, -100, 0)).transform;
+		piece.particle1 = Object ("p1");
+		piece.particle1.AddComponent<ParticleEmitter> ();
+		piece.particle2 = Object ("p2");
+		piece.particle2.AddComponent<ParticleEmitter> ();
+		return piece;
+	}
+
 	public static Camera MainCamera ()
 	{
 		GameObject cam = Object ("Main Camera");

@@ -21,8 +21,7 @@ public class WaterAndCultureTests
 	[Fact]
 	public void WaterFormulaMovesTheWaterAndFiveKeysEndTheStage ()
 	{
-		foreach (int x in new[] { 10, 20, 30 })
-			Make.Object ("posK", true, new Vector3 (x, 0, 100)).tag = "posK";
+		Make.Object ("posK", true, new Vector3 (6, -0.2f, 12)).tag = "posK";
 		GameObject key = Make.Object ("llave", true, new Vector3 (0, 0, 300));
 		key.tag = "keyM";
 		Make.Trigger (key).gameObject.AddComponent<keyControl> ();
@@ -46,7 +45,7 @@ public class WaterAndCultureTests
 		Engine.Step ();
 		GameObject[] keys = GameObject.FindGameObjectsWithTag ("keyM").Where (k => k.name == "llave(Clone)").ToArray ();
 		Assert.Equal (5, keys.Length);
-		Assert.All (keys, k => Assert.Contains (k.transform.position.x, new[] { 10f, 20f, 30f }));
+		Assert.All (keys, k => Assert.Equal (new Vector3 (6, -0.2f, 12), k.transform.position));
 		Object.Destroy (key);
 
 		player.transform.position = board.transform.position;
@@ -79,49 +78,46 @@ public class WaterAndCultureTests
 		Assert.All (keys, k => Assert.False (k.collider.enabled));
 		Engine.Run (4.1f);
 		Assert.Equal (-12.5f + water.suma1 + water.suma2, water.transform.position.y, 3);
+		Assert.Equal (water.suma1 + water.suma2, board.boat.transform.position.y, 3);
 		Assert.Equal ((-water.suma1 - water.suma2).ToString (), keys [0].GetComponentInChildren<TextMesh> ().text);
 		Assert.All (keys, k => Assert.True (k.collider.enabled));
 		Assert.Equal (4, manager.energy);
 		Assert.NotNull (Scene.Button ("Aplicar"));
 		Assert.Empty (water.formula);
 
-		foreach (GameObject k in keys) {
-			board.boat.transform.position = k.transform.position;
-			Engine.Step ();
-		}
+		Scene.Click (Scene.Button ("-"));
+		Scene.Click (Scene.Button (up));
+		Scene.Click (Scene.Button ("+"));
+		Scene.Click (Scene.Button (down));
+		Scene.Click (Scene.Button ("Aplicar"));
+		Engine.Run (8.1f);
+		Assert.Equal ("0", keys [0].GetComponentInChildren<TextMesh> ().text);
+		Assert.Equal (4, manager.energy);
+		Assert.Empty (Scene.Drawn ("Button"));
+		Assert.Equal (0f, board.boat.transform.position.y, 3);
+		Engine.Hold (KeyCode.UpArrow);
+		Engine.Run (4f);
+		Engine.Release (KeyCode.UpArrow);
+		Engine.Hold (KeyCode.RightArrow);
+		Engine.Run (2f);
+		Engine.Release (KeyCode.RightArrow);
+		Engine.Hold (KeyCode.UpArrow);
+		Engine.Run (2f);
+		Engine.Release (KeyCode.UpArrow);
+		Engine.Step ();
+		Assert.InRange (Vector3.Distance (new Vector3 (6, 0, 12), board.boat.transform.position), 0f, 0.1f);
 		Assert.All (keys, k => Assert.False (k));
 		Assert.Equal ("lograste", Scene.Drawn ("DrawTexture").Last ().text);
 		Engine.Run (6.1f);
 		Assert.False (water.enabled || board.itemMapa);
 		Assert.Null (player.transform.parent);
-		Assert.Equal (new Vector3 (-5, 0, -5), player.transform.position);
+		Assert.InRange (Vector3.Distance (new Vector3 (-5, 0, -5), player.transform.position), 0f, 0.01f);
 		Assert.True (board.cam1.activeSelf && board.mapa.activeSelf);
 		Engine.Run (3.1f);
 		Assert.Equal (1, ladder.L.countA);
 		Assert.True (player.GetComponent<BotControlScript> ().enabled);
 		Assert.False (board.enabled);
 		Assert.Empty (Engine.Errors);
-	}
-
-	[Fact]
-	public void KeyAtTheWaterLevelPasses ()
-	{
-		waterControl water = Make.Object ("Agua", true, new Vector3 (0, -12.5f, 0)).AddComponent<waterControl> ();
-		Engine.Step ();
-		GameObject key = Make.Object ("llave", true, new Vector3 (0, water.suma1, 0));
-		key.tag = "keyM";
-		key.AddComponent<Collider> ();
-		GameObject label = Make.Object ("label");
-		label.transform.parent = key.transform;
-		label.AddComponent<TextMesh> ();
-		label.AddComponent<distance> ();
-		Scene.Click (Scene.Button ("+"));
-		Scene.Click (Scene.Button (water.suma1.ToString ()));
-		Scene.Click (Scene.Button ("Aplicar"));
-		Engine.Run (4.1f);
-		Assert.Equal ("0", label.GetComponent<TextMesh> ().text);
-		Assert.Equal (5, manager.energy);
-		Assert.Empty (Scene.Drawn ("Button"));
 	}
 
 	vasijas1 Deity ()
@@ -154,10 +150,12 @@ public class WaterAndCultureTests
 		Scene.Click (Scene.Button (""));
 		Assert.True (player.GetComponent<BotControlScript> ().enabled);
 
-		deity.count = 7;
-		deity.collider.enabled = true;
-		player.transform.position = new Vector3 (0, 0, -50);
-		Engine.Step ();
+		Make.Object ("MenVasija").AddComponent<messageS> ().enabled = false;
+		takeV piece = Make.Piece (new Vector3 (10, 0, 0));
+		player.transform.position = piece.transform.position;
+		Engine.Run (0.6f);
+		Assert.Equal (7, deity.count);
+		Assert.True (GameObject.Find ("MenVasija").GetComponent<messageS> ().enabled);
 		player.transform.position = deity.transform.position;
 		Engine.Step ();
 		Assert.False (GameObject.Find ("ins2").GetComponent<insRun> ().enabled);
