@@ -39,8 +39,8 @@ public class desAgain : MonoBehaviour {
 	IEnumerator action(){
 		sacerdotiza.GetComponent<Animator>().SetBool("ademan", true);				
 		Transform cpos = GameObject.Find("CamPos").transform;
-		// Pushes the camera anchor 5 units forward in local space; line 117 moves it back 5 in
-		// world space, so it only returns to the start when both axes agree.
+		// Pushes the camera anchor 5 units forward in local space; the end of the scene moves it
+		// back along the same local axis.
 		cpos.transform.localPosition = new Vector3 (cpos.localPosition.x, cpos.localPosition.y, cpos.localPosition.z + 5);
 		player.transform.position = newPos.transform.position;
 		player.transform.rotation = newPos.transform.rotation;
@@ -65,7 +65,7 @@ public class desAgain : MonoBehaviour {
 		audio.Stop();
 		show = false;
 		sacerdotiza.GetComponent<Animator>().SetBool("ademan", false);				
-		cpos.transform.position = new Vector3 (cpos.position.x, cpos.position.y, cpos.position.z - 5);
+		cpos.transform.localPosition = new Vector3 (cpos.localPosition.x, cpos.localPosition.y, cpos.localPosition.z - 5);
 		show2 = true;
 	} 
 	

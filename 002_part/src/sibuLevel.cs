@@ -65,8 +65,8 @@ public class sibuLevel : MonoBehaviour {
         pos.position = ini;
 
         Camera.main.GetComponent<ThirdPersonCameraP>().enabled = false;
-        // Camera control passes to cameraRot for the speech and returns to ThirdPersonCameraP at
-        // line 292.
+        // Camera control passes to cameraRot for the speech and returns to ThirdPersonCameraP
+        // after it.
         Camera.main.GetComponent<cameraRot>().enabled = true;
      
         show2 = true;
@@ -84,6 +84,7 @@ public class sibuLevel : MonoBehaviour {
         move2 = false;
 
         Camera.main.GetComponent<ThirdPersonCameraP>().enabled = true;
+        Camera.main.GetComponent<cameraRot>().enabled = false;
         yield return new WaitForSeconds(0.5f);
         show = true;
         

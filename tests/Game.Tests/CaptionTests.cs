@@ -26,10 +26,14 @@ public class CaptionTests
 		steps.text = new[] { "C1", "C2" };
 		message7 seven = Make.Object ("m7").AddComponent<message7> ();
 		mSpeed speed = Make.Object ("speed").AddComponent<mSpeed> ();
+		messageS tutorial = Make.Object ("ins1").AddComponent<messageS> ();
+		tutorial.enabled = false;
+		tutorial.gameObject.AddComponent<actMessage> ();
+		Engine.Step ();
+		Assert.False (tutorial.enabled);
 		Make.Player ();
-		Make.Object ("ins1").AddComponent<actMessage> ();
 		Engine.Step ();
-		Engine.Step ();
+		Assert.True (tutorial.enabled);
 		Assert.InRange (Alpha ("S"), 0f, 0.1f);
 		Assert.Equal (-1f, Alpha ("T"));
 		Engine.Run (2f);

@@ -50,6 +50,20 @@ public class CutsceneTests
 	}
 
 	[Fact]
+	public void PriestessSceneLeavesTheCameraAnchorWhereItWas ()
+	{
+		GameObject player = Make.Stage ();
+		Transform anchor = GameObject.Find ("CamPos").transform;
+		anchor.parent = player.transform;
+		anchor.localPosition = new Vector3 (0, 2, -4);
+		desAgain scene = (desAgain)Make.Script ("desAgain");
+		scene.newPos.rotation = Quaternion.AngleAxis (90, Vector3.up);
+		Engine.Run (53f);
+		Assert.NotNull (Accept ());
+		Assert.InRange (Vector3.Distance (new Vector3 (0, 2, -4), anchor.localPosition), 0f, 1e-3f);
+	}
+
+	[Fact]
 	public void MedallionRefusedGivesControlBackAtOnce ()
 	{
 		BotControlScript control = Make.Stage ().GetComponent<BotControlScript> ();

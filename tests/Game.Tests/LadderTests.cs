@@ -150,6 +150,14 @@ public class LadderTests
 		return b == 0 ? a : Gcd (b, a % b);
 	}
 
+	/// <summary>The points of a moving option that no other option covers now.</summary>
+	static Vector3[] Uncovered (touchOpt option, GameObject[] options)
+	{
+		Rect r = option.guiTexture.pixelInset;
+		return Enumerable.Range (1, 9).SelectMany (i => Enumerable.Range (1, 9).Select (j => new Vector3 (r.x + r.width * i / 10, r.y + r.height * j / 10, 0)))
+			.Where (p => options.All (o => o == option.gameObject || !o.guiTexture.pixelInset.Contains (p))).ToArray ();
+	}
+
 	[Fact]
 	public void FiveGcdThenFiveLcmProblemsCountABookExercise ()
 	{
@@ -191,10 +199,10 @@ public class LadderTests
 			Assert.Equal (n < 5, task.Contains ("Maximo Comun Divisor"));
 			Assert.Equal (expected, game.solution);
 			touchOpt right = game.options.Select (o => o.GetComponent<touchOpt> ()).First (o => o.option == expected);
-			Rect r = right.guiTexture.pixelInset;
-			Vector3 at = Enumerable.Range (1, 9).SelectMany (i => Enumerable.Range (1, 9).Select (j => new Vector3 (r.x + r.width * i / 10, r.y + r.height * j / 10, 0)))
-				.First (p => game.options.All (o => o == right.gameObject || !o.guiTexture.pixelInset.Contains (p)));
-			Engine.Click (at.x, Screen.height - at.y);
+			Vector3[] free;
+			while ((free = Uncovered (right, game.options)).Length == 0)
+				Engine.Step ();
+			Engine.Click (free [0].x, Screen.height - free [0].y);
 			Engine.Run (0.5f);
 		}
 		Assert.Equal (10, game.counC);

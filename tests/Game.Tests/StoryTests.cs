@@ -243,7 +243,7 @@ public class StoryTests
 		selectLevel zone = Make.Object ("selector", false).AddComponent<selectLevel> ();
 		zone.gameObject.AddComponent<Collider> ();
 		zone.cam = cam.transform;
-		zone.newPos = cam.transform;
+		zone.newPos = Make.Object ("view", true, new Vector3 (0, 10, -10)).transform;
 		scene.sLevel = zone.gameObject;
 		GameObject player = Make.Player ();
 		Engine.Step ();
@@ -262,6 +262,9 @@ public class StoryTests
 		Assert.False (zone.collider.enabled);
 		Assert.True (zone.move);
 		Assert.False (scene.gameObject.activeSelf);
+		Engine.Run (3f);
+		Assert.False (rot.enabled);
+		Assert.InRange (Vector3.Distance (zone.newPos.position, cam.transform.position), 0f, 0.1f);
 		Assert.Empty (Engine.Errors);
 	}
 }
