@@ -134,7 +134,7 @@ public class Radar : MonoBehaviour {
                 if (this.checkAIscript) {
                     var branchInfo = (aBranch.GetComponent("EnemyAI") as EnemyAI);
                     if (branchInfo.isChasing) {
-                        bTexture = this.blipChasing;
+                        bTexture = this.branchChasing;
                     }
                 }
                 this.drawBlip(aBranch, bTexture);
@@ -149,7 +149,7 @@ public class Radar : MonoBehaviour {
                 if (this.checkAIscript) {
                     var earInfo = (anEar.GetComponent("EnemyAI") as EnemyAI);
                     if (earInfo.isChasing) {
-                        cTexture = this.blipChasing;
+                        cTexture = this.earthChasing;
                     }
                 }
                 this.drawBlip(anEar, cTexture);
@@ -164,7 +164,7 @@ public class Radar : MonoBehaviour {
                 if (this.checkAIscript) {
                     var mooInfo = (aMoon.GetComponent("EnemyAI") as EnemyAI);
                     if (mooInfo.isChasing) {
-                        dTexture = this.blipChasing;
+                        dTexture = this.moonChasing;
                     }
                 }
                 this.drawBlip(aMoon, dTexture);

@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Fourth and last labelling step: a right labelling counts the book exercise and gives the
-/// player control back.
+/// player control, camera and map back.
 /// </summary>
 public class Ejercicio5 : MonoBehaviour {
 	
@@ -18,6 +18,11 @@ public class Ejercicio5 : MonoBehaviour {
 	public GUIStyle textfield, verificar, borrar;
 	
 	public Vector2[] offset;
+
+	public GameObject CamP;
+	public GameObject CamC;
+
+	public GameObject mapa;
 	
 	bool show = true;
 
@@ -72,6 +77,9 @@ public class Ejercicio5 : MonoBehaviour {
 			yield return new WaitForSeconds (3);
 			ladder.L.countA++;
 			GameObject.FindWithTag ("Player").GetComponent<BotControlScript> ().enabled = true;
+			CamC.SetActive (false);
+			CamP.SetActive (true);
+			mapa.SetActive (true);
 			this.enabled = false;
 		} else {
 			yield return new WaitForSeconds (2);

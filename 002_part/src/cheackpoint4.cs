@@ -31,10 +31,10 @@ public class cheackpoint4 : MonoBehaviour {
 	void falling () {
 		GameManager.GM.lessEnergy(1);
 		GameObject A = GameObject.Find ("Aguila");
-		// Only rebuilds the eagle setup when the eagleControl is missing from "Aguila"; otherwise
-		// only the pose is reset.
-		if(!(bool)A.GetComponent<eagleControl>()){
 		GameObject Child = GameObject.Find ("EagleA");
+		// Only rebuilds the eagle setup when the eagleControl is missing from "EagleA"; otherwise
+		// only the pose is reset.
+		if(!(bool)Child.GetComponent<eagleControl>()){
 		GameObject.Find ("Main Camera").GetComponent<Camera>().enabled = true;
 		A.GetComponent<FlightSim>().enabled=true;
 		Child.AddComponent<eagleControl>();

@@ -354,6 +354,7 @@ public class FlightTests
 		aguila.transform.position = ground.transform.position;
 		Engine.Step ();
 		Assert.Equal (3, manager.energy);
+		Assert.Single (body.GetComponentsInChildren<eagleControl> ());
 		Engine.Run (3.1f);
 		Assert.NotNull (Scene.Label ("cuidado"));
 	}

@@ -97,6 +97,9 @@ public class GeometryTests
 		Labelling<Ejercicio3> (board, 8, "HGFEDCBA");
 		Labelling<Ejercicio4> (board, 7, "ACEGBDF");
 		Ejercicio5 e5 = Labelling<Ejercicio5> (board, 3, "XYZ");
+		e5.CamP = station.CamP;
+		e5.CamC = station.CamC;
+		e5.mapa = station.mapa;
 		Engine.Step ();
 		player.transform.position = station.transform.position;
 		Engine.Step ();
@@ -142,6 +145,7 @@ public class GeometryTests
 		Assert.Equal (1, ladder.L.countA);
 		Assert.True (player.GetComponent<BotControlScript> ().enabled);
 		Assert.False (e5.enabled);
+		Assert.True (station.CamP.activeSelf && !station.CamC.activeSelf && station.mapa.activeSelf);
 		Assert.Empty (Engine.Errors);
 	}
 

@@ -26,11 +26,11 @@ public class WorldTests
 		Tagged ("Enemy", new Vector3 (0, 0, 10), 50);
 		Tagged ("Enemy", new Vector3 (0, 0, 400), 50);
 		Tagged ("Branch", new Vector3 (10, 0, 0), 5);
-		Tagged ("Earth", new Vector3 (0, 0, -100), 50);
+		Tagged ("Earth", new Vector3 (0, 0, -100), 150);
 		Tagged ("Moon", new Vector3 (-20, 0, 0), 5);
 		Radar radar = Scene.Add<Radar> ();
 		radar.centerObject = player.transform;
-		foreach (string t in new[] { "blip", "blipChasing", "branch", "earth", "moon", "radarBG" })
+		foreach (string t in new[] { "blip", "blipChasing", "branch", "earth", "earthChasing", "moon", "radarBG" })
 			typeof(Radar).GetField (t).SetValue (radar, Resources.Load (t));
 		Radar corner = Scene.Add<Radar> ();
 		corner.centerObject = player.transform;
@@ -40,7 +40,7 @@ public class WorldTests
 		GuiCall[] drawn = Scene.Drawn ("DrawTexture").Take (5).ToArray ();
 		Assert.Equal (new Rect (0, 528, 192, 192), drawn [0].rect);
 		Assert.Equal ("radarBG", drawn [0].text);
-		Assert.Equal (new[] { "blipChasing", "branch", "earth", "moon" }, drawn.Skip (1).Select (d => d.text));
+		Assert.Equal (new[] { "blipChasing", "branch", "earthChasing", "moon" }, drawn.Skip (1).Select (d => d.text));
 		Assert.Equal (new[] { 96f, 99f, 96f, 90f }, drawn.Skip (1).Select (d => Round (d.rect.x)));
 		Assert.Equal (new[] { 621f, 624f, 654f, 624f }, drawn.Skip (1).Select (d => Round (d.rect.y)));
 		Assert.Equal (1280 - 192, Scene.Drawn ("DrawTexture") [5].rect.x);
