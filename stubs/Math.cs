@@ -342,6 +342,11 @@ namespace UnityEngine
 			return Math.Abs (value);
 		}
 
+		public static int Max (int a, int b)
+		{
+			return Math.Max (a, b);
+		}
+
 		public static float Atan2 (float y, float x)
 		{
 			return (float)Math.Atan2 (y, x);

@@ -14,6 +14,10 @@ public class EnemyAI : MonoBehaviour {
     public virtual void Update() {
         var players = ((GameObject[]) (null));
         players = GameObject.FindGameObjectsWithTag("Player");
+        if (players.Length == 0) {
+            this.isChasing = false;
+            return;
+        }
         // Only the first object tagged Player is measured against.
         var player = (players)[0];
         var theDistance = Vector3.Distance(player.transform.position, this.transform.position);

@@ -123,8 +123,7 @@ public class lookOn : MonoBehaviour {
 		for (int x = 0; x < options.Length; x ++) {
 			if (x != temp) {
 				// Decoys come from [smaller+1, larger), excluding solution. Example: 12 and 8 give
-				// the range 9 to 11. If that range holds only the solution, or is empty because
-				// both numbers are equal, the loop never ends.
+				// the range 9 to 11. The GCD is at most the smaller number, so it is never drawn.
 				options [x].GetComponent<touchOpt> ().option = Random.Range (range1, range2);
 				while (options[x].GetComponent<touchOpt>().option == solution) {
 					options [x].GetComponent<touchOpt> ().option = Random.Range (range1, range2);
@@ -156,8 +155,9 @@ public class lookOn : MonoBehaviour {
 		for (int x = 0; x < options.Length; x ++) {
 			if (x != temp) {
 				options [x].GetComponent<touchOpt> ().option = Random.Range (range1, range2);
+				// An empty range gives range1, which is the LCM of 1 and 2, so the redraw may pass it.
 				while (options[x].GetComponent<touchOpt>().option == solution) {
-					options [x].GetComponent<touchOpt> ().option = Random.Range (range1, range2);
+					options [x].GetComponent<touchOpt> ().option = Random.Range (range1, Mathf.Max (range2, solution + 2));
 				}
 			}
 		}

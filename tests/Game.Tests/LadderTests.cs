@@ -158,8 +158,10 @@ public class LadderTests
 			.Where (p => options.All (o => o == option.gameObject || !o.guiTexture.pixelInset.Contains (p))).ToArray ();
 	}
 
-	[Fact]
-	public void FiveGcdThenFiveLcmProblemsCountABookExercise ()
+	[Theory]
+	[InlineData (new[] { 2, 3 }, new[] { 2, 5 })]
+	[InlineData (new[] { 1 }, new[] { 2 })]
+	public void FiveGcdThenFiveLcmProblemsCountABookExercise (int[] conjuntoA, int[] conjuntoB)
 	{
 		ladder.L = Make.Object ("ladder", false).AddComponent<ladder> ();
 		activateMCD station = (activateMCD)Make.Script ("activateMCD");
@@ -169,8 +171,8 @@ public class LadderTests
 		lookOn game = station.MCD.AddComponent<lookOn> ();
 		game.arrow = Make.Object ("arrow").transform;
 		game.hitPoint = Make.Object ("hit", true, new Vector3 (1, 0, 0)).transform;
-		game.conjuntoA = new[] { 2, 3 };
-		game.conjuntoB = new[] { 2, 5 };
+		game.conjuntoA = conjuntoA;
+		game.conjuntoB = conjuntoB;
 		game.cam1 = station.cam1;
 		game.mapa = station.mapa;
 		game.mcd = station.MCD;

@@ -22,7 +22,6 @@ public class WorldTests
 	public void RadarDrawsBlipsAtTheirBearing ()
 	{
 		GameObject player = new GameObject ("Player");
-		player.tag = "Player";
 		Tagged ("Enemy", new Vector3 (0, 0, 10), 50);
 		Tagged ("Enemy", new Vector3 (0, 0, 400), 50);
 		Tagged ("Branch", new Vector3 (10, 0, 0), 5);
@@ -35,6 +34,9 @@ public class WorldTests
 		Radar corner = Scene.Add<Radar> ();
 		corner.centerObject = player.transform;
 		corner.radarLocation = radarLocationValues.topRight;
+		Engine.Step ();
+		Assert.Empty (Engine.Errors);
+		player.tag = "Player";
 		Engine.Step ();
 
 		GuiCall[] drawn = Scene.Drawn ("DrawTexture").Take (5).ToArray ();
