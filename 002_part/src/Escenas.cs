@@ -121,8 +121,12 @@ public class Escenas : MonoBehaviour
         GUI.Label(new Rect(Screen.width/2-(Screen.width/4), Screen.height / 1.22f, Screen.width/2, Screen.height/28), text4);
         // Max length 2, then non-digits removed, so the answer is at most two digits.
         text = GUI.TextField(new Rect(Screen.width/2-(Screen.width/40), Screen.height/1.15f, Screen.width/20, Screen.height/29), text, 2);
-        // Spaces survive the filter, so an input such as " 3" fails int.Parse in Action.
-        text = System.Text.RegularExpressions.Regex.Replace(text, "[^0-9 ]", string.Empty);
+        text = System.Text.RegularExpressions.Regex.Replace(text, "[^0-9]", string.Empty);
+        // A number that names no entry of Numeros is cleared, as a lone "0" is.
+        if (text != string.Empty && (int.Parse(text) < 1 || int.Parse(text) > Numeros.Length))
+        {
+            text = string.Empty;
+        }
 
         // 271 is KeyCode.KeypadEnter; the check runs on every GUI event while the key is reported,
         // so Action can start more than once.
@@ -146,8 +150,7 @@ public class Escenas : MonoBehaviour
     IEnumerator Action(string s)
     {
 
-        // The answer indexes Numeros from 1: entering 5 shows Numeros[4]. Input 0 or above
-        // Numeros.Length throws.
+        // The answer indexes Numeros from 1: entering 5 shows Numeros[4].
         Numeros[int.Parse(s) - 1].transform.position = new Vector3(transform.position.x, transform.position.y + 3, transform.position.z);
         Numeros[int.Parse(s) - 1].transform.rotation = player.transform.rotation;
         Numeros[int.Parse(s) - 1].transform.Rotate(0, 180, 0);
@@ -157,8 +160,7 @@ public class Escenas : MonoBehaviour
         show = false;
         yield return new WaitForSeconds(4f);
 
-        // Compared as strings, so "05" differs from "5".
-        if (s == solucion)
+        if (int.Parse(s).ToString() == solucion)
         {
         
             // countE counts solved stations; 12 ends the set (line 571).

@@ -12,7 +12,8 @@ public class congelador : MonoBehaviour {
 	
 
 	void Update () {
-		// lanzar is set only after a pickup, so X does nothing before the cube is held.
+		// lanzar is set only while the cube is held, so X does nothing before a pickup or after
+		// the throw.
 		if(Input.GetKeyDown(KeyCode.X) && lanzar)
 		{
 			// Position is set while still parented, so it is 1.5 up and 5 ahead relative to the
@@ -23,6 +24,7 @@ public class congelador : MonoBehaviour {
 			collider.isTrigger = true;
 			compr.SetActive(true);
 			gameObject.AddComponent<Rigidbody>();
+			lanzar = false;
 		}
 	}
 	void OnTriggerEnter(Collider other){

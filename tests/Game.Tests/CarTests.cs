@@ -236,6 +236,9 @@ public class CarTests
 		Assert.Equal (new Vector3 (10, 1.5f, 5), cube.transform.position);
 		Assert.True (cube.collider.enabled && cube.collider.isTrigger && cube.compr.activeSelf);
 		Assert.NotNull (cube.rigidbody);
+		Engine.Key (KeyCode.X);
+		Engine.Step ();
+		Assert.Equal (new Vector3 (10, 1.5f, 5), cube.transform.position);
 	}
 
 	[Fact]

@@ -61,6 +61,10 @@ public class RiddleTests
 	public void RightNumberGivesTheGrainAndUnlocksBlockedStations ()
 	{
 		Escenas wrong = Station ("5", 10), right = Station ("3", 20);
+		foreach (string typed in new[] { "0", "13", " " })
+			Answer (wrong, typed);
+		Assert.Empty (Engine.Errors);
+		Assert.Empty (taked.blocked);
 		Answer (wrong, "2");
 		Assert.Equal (wrong.gameObject, taked.blocked.Single ());
 		Assert.False (wrong.collider.enabled);
