@@ -32,7 +32,7 @@ public class inicio5 : MonoBehaviour {
 		b = Random.Range(1,10)/10.0f;
 		// Results with a decimal point are rounded, e.g. a=2, b=0.3 gives 6666.667, stored as
 		// 6667; a=5, b=0.5 gives 10000 as it stands.
-		if((a*1000/b).ToString().Contains(".")){
+		if((a*1000/b).ToString(System.Globalization.CultureInfo.InvariantCulture).Contains(".")){
 			correct = Mathf.RoundToInt(a*1000/b).ToString();
 		}
 		else{

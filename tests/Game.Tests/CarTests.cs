@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -251,7 +252,14 @@ public class CarTests
 		door.text = new[] { "Con", "y", "?" };
 		door.transform.position = new Vector3 (0, 0, 20);
 		player.transform.position = new Vector3 (0, 0, -20);
+		inicio5[] far = Enumerable.Range (0, 20).Select (i => Make.Object ("far" + i, true, new Vector3 (100, 0, 0)).AddComponent<inicio5> ()).ToArray ();
+		foreach (inicio5 d in far)
+			d.door = door.door;
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("es-ES");
 		Engine.Step ();
+		CultureInfo.CurrentCulture = culture;
+		Assert.All (far, d => Assert.Equal (System.Math.Round (d.a * 1000 / d.b).ToString (), d.correct));
 		string expected = System.Math.Round (door.a * 1000 / door.b).ToString ();
 		Assert.Equal (expected, door.correct);
 		player.transform.position = door.transform.position;
