@@ -12,7 +12,7 @@ public class PlayerScript : MonoBehaviour
 		anim = GetComponent<Animator>();
 	}
 	
-	void FixedUpdate () 
+	void Update () 
 	{
 		if(Input.GetKeyDown(KeyCode.LeftControl))
 		{

@@ -16,6 +16,11 @@ public class shakeCam : MonoBehaviour
             transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
             transform.rotation = new Quaternion(originRotation.x + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.y + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.z + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.w + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f);
             shake_intensity -= shake_decay;
+            if (shake_intensity <= 0f)
+            {
+                transform.position = originPosition;
+                transform.rotation = originRotation;
+            }
         }
         else
         {

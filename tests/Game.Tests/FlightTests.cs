@@ -275,7 +275,12 @@ public class FlightTests
 		Engine.Run (41f, 0.1f);
 		Assert.Equal (0f, sky.skyBox.floats ["_Blend"]);
 		Assert.NotEqual (0f, air.transform.eulerAngles.x);
-		Assert.InRange (cam.transform.position.magnitude, 0.00001f, 1f);
+		Vector3[] poses = Enumerable.Range (0, 5).Select (i => {
+			Engine.Step ();
+			return cam.transform.position;
+		}).ToArray ();
+		Assert.Contains (poses, p => p.magnitude > 0f);
+		Assert.All (poses, p => Assert.InRange (p.magnitude, 0f, 0.006f));
 	}
 
 	[Fact]
