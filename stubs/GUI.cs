@@ -40,6 +40,13 @@ namespace UnityEngine
 	{
 		public static Event current { get; internal set; }
 		public KeyCode keyCode { get; internal set; }
+		public EventType type { get; internal set; }
+	}
+
+	public enum EventType
+	{
+		KeyDown = 4,
+		Repaint = 7
 	}
 
 	/// <summary>One control drawn in a frame: its kind, rect, text (or texture name) and GUI.color alpha.</summary>

@@ -153,7 +153,7 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		internal static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
+		public static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
 
 		internal static Quaternion Euler (Vector3 e)
 		{

@@ -272,6 +272,11 @@ namespace UnityEngine
 			return co;
 		}
 
+		public void StopAllCoroutines ()
+		{
+			Engine.coroutines.ForEach (co => co.done |= ReferenceEquals (co.owner, this));
+		}
+
 		public static void print (object message)
 		{
 			Debug.Log (message);
@@ -300,6 +305,11 @@ namespace UnityEngine
 		internal object waitingFor;
 		internal float resumeAt;
 		internal int frame;
+	}
+
+	public enum Space
+	{
+		World
 	}
 
 	public class Transform : Component
@@ -376,6 +386,11 @@ namespace UnityEngine
 		public void Translate (Vector3 translation)
 		{
 			position += rotation * translation;
+		}
+
+		public void Translate (Vector3 translation, Space relativeTo)
+		{
+			position += translation;
 		}
 
 		public void Rotate (Vector3 eulerAngles)

@@ -191,9 +191,9 @@ namespace UnityEngine
 			Set (key, value);
 		}
 
-		public static float GetFloat (string key)
+		public static float GetFloat (string key, float defaultValue = 0f)
 		{
-			return Get (key, 0f);
+			return Get (key, defaultValue);
 		}
 
 		public static bool HasKey (string key)

@@ -70,9 +70,8 @@ private bool m10;
 
 
 public void Start(){
-	// GetFloat returns 0 when "Volumen" has never been saved, so the first run starts silent
-	// rather than at the 100 default.
-	backvol = PlayerPrefs.GetFloat ("Volumen");
+	// Before "Volumen" is ever saved, the first run starts at the 100 default.
+	backvol = PlayerPrefs.GetFloat ("Volumen", 100);
 	
 	// Start one button width past the right edge. On a 1280 px screen, 1280 + 1280/3.7 ≈ 1626,
 	// fully offscreen.

@@ -9,7 +9,7 @@ public class volume : MonoBehaviour
 
     public virtual void Start()
     {
-        // A saved 50 gives 0.5; an unset key reads 0, muting music.
-        music.volume = PlayerPrefs.GetFloat("Volumen") / 100;
+        // A saved 50 gives 0.5; an unset key reads the settings' default of 100.
+        music.volume = PlayerPrefs.GetFloat("Volumen", 100) / 100;
     }
 }

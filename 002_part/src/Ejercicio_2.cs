@@ -65,7 +65,7 @@ public class Ejercicio2 : MonoBehaviour {
 			
 		}
 		
-		if (probar &&Event.current.keyCode == KeyCode.Tab) {
+		if (probar &&Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Tab) {
 			GetComponent <Ejercicio3>().enabled = true;
 			this.enabled = false;
 		}

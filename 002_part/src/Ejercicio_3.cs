@@ -64,7 +64,7 @@ public class Ejercicio3 : MonoBehaviour {
 			
 		}
 		
-		if (probar &&Event.current.keyCode == KeyCode.Tab) {
+		if (probar &&Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Tab) {
 			GetComponent <Ejercicio4>().enabled = true;
 			this.enabled = false;
 		}

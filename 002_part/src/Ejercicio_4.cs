@@ -64,7 +64,7 @@ public class Ejercicio4 : MonoBehaviour {
 			
 		}
 		
-		if (probar &&Event.current.keyCode == KeyCode.Tab) {
+		if (probar &&Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Tab) {
 			GetComponent <Ejercicio5>().enabled = true;
 			this.enabled = false;
 		}

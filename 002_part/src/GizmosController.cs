@@ -31,8 +31,7 @@ public class GizmosController : MonoBehaviour
     void OnMouseDown() {
         if (presetX) {
             screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-			// The offset is stored here but the drag below places the object at the cursor without
-			// it, so the object jumps to the cursor on the first drag frame.
+			// The offset keeps the grabbed point under the cursor while dragging.
 			offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		}
 	}
@@ -42,7 +41,7 @@ public class GizmosController : MonoBehaviour
 			// Reusing the depth captured on mouse down keeps the object on a plane at a fixed
 			// distance from the camera.
 			Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint);
+			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 			transform.position = curPosition;
             player.GetComponent<lookAtPiece>().SetLook(transform);
             player.GetComponent<lookAtPiece>().ikActive = true;

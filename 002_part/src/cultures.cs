@@ -55,12 +55,12 @@ public class cultures : MonoBehaviour
 		}
         if(moveUp)
 		{
-			taked.transform.Translate(taked.transform.up * Time.deltaTime * (smooth/2f));
+			taked.transform.Translate(taked.transform.up * Time.deltaTime * (smooth/2f), Space.World);
 		}
 
 		if(moveObj)
 		{
-			taked.transform.Translate(player.transform.forward * Time.deltaTime * smooth);
+			taked.transform.Translate(player.transform.forward * Time.deltaTime * smooth, Space.World);
 		}
 	}
 	

@@ -83,6 +83,6 @@ public class driveCar : MonoBehaviour {
 		palanca.SetActive(false);
 
 
-		cHielo.localRotation = new Quaternion(0,0,0,0);
+		cHielo.localRotation = Quaternion.identity;
 	}
 }

@@ -65,6 +65,7 @@ public class message7 : MonoBehaviour
 		count ++;
 		appear = true;
 		StartTime = Time.time;
+		StopAllCoroutines();
 		StartCoroutine(Wait());
 	}
 	

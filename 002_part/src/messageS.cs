@@ -44,7 +44,9 @@ public class messageS : MonoBehaviour
 
 	public void act()
 	{
+		base.StopAllCoroutines();
 		this.show = true;
+		this.hide = false;
 		this.appear = true;
 		this.StartTime = Time.time;
 		base.StartCoroutine(this.Wait());

@@ -67,9 +67,8 @@ public class motionIntro : MonoBehaviour
 		{
 			Cam.position = Vector3.MoveTowards(Cam.position , CamPos[index].position, Time.deltaTime * smooth);
 			Cam.forward = Vector3.Lerp(Cam.forward , CamPos[index].forward, Time.deltaTime * giro);
-			// Arrival is judged only by the rounded x coordinate, so a waypoint whose x matches
-			// the current one after rounding is counted as reached at once.
-			if(Mathf.Round(Cam.position.x) == Mathf.Round(CamPos[index].position.x))
+			// MoveTowards lands exactly on the waypoint, which counts as reaching it.
+			if(Cam.position == CamPos[index].position)
 			{
 				index++;
 			

@@ -73,9 +73,7 @@ public class room2 : MonoBehaviour
         show = false;
         sacerdotiza.GetComponent<Animator>().SetBool("ademan", false);
 
-        // Restores along world z while line 53 moved along local z, so the anchor only returns
-        // exactly when both axes agree.
-        cpos.transform.position = new Vector3(cpos.position.x, cpos.position.y, cpos.position.z - 5);
+        cpos.transform.localPosition = new Vector3(cpos.localPosition.x, cpos.localPosition.y, cpos.localPosition.z - 5);
         show2 = true;
     }
 

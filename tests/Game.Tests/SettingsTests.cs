@@ -117,7 +117,7 @@ public class SettingsTests
 		volume v = Scene.Add<volume> ();
 		v.music = v.gameObject.AddComponent<AudioSource> ();
 		Engine.Step ();
-		Assert.Equal (0f, v.music.volume);
+		Assert.Equal (1f, v.music.volume);
 
 		Scene.New ();
 		PlayerPrefs.SetFloat ("Volumen", 50f);
