@@ -155,7 +155,7 @@ public class lookOn : MonoBehaviour {
 		for (int x = 0; x < options.Length; x ++) {
 			if (x != temp) {
 				options [x].GetComponent<touchOpt> ().option = Random.Range (range1, range2);
-				// An empty range gives range1, which is the LCM of 1 and 2, so the redraw may pass it.
+				// For 1 and 2 the range is empty and gives 2, the LCM itself, so the redraw reaches past it.
 				while (options[x].GetComponent<touchOpt>().option == solution) {
 					options [x].GetComponent<touchOpt> ().option = Random.Range (range1, Mathf.Max (range2, solution + 2));
 				}
