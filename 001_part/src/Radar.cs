@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -12,14 +11,13 @@ public class EnemyAI : MonoBehaviour {
     public virtual void Start() {
     }
     public virtual void Update() {
-        var players = ((GameObject[]) (null));
-        players = GameObject.FindGameObjectsWithTag("Player");
+        var players = GameObject.FindGameObjectsWithTag("Player");
         if (players.Length == 0) {
             this.isChasing = false;
             return;
         }
         // Only the first object tagged Player is measured against.
-        var player = (players)[0];
+        var player = players[0];
         var theDistance = Vector3.Distance(player.transform.position, this.transform.position);
         // Chasing starts only when the distance is strictly less than seeDistance. At exactly
         // seeDistance the enemy does not chase.
@@ -82,11 +80,11 @@ public class Radar : MonoBehaviour {
         var centerPosition = centerObject.position;
         var objectPosition = ((GameObject) go).transform.position;
         float distanceToCenter = Vector3.Distance(centerPosition, objectPosition);
-        // Atan2 gives the bearing in radians and 57.29578 turns it into degrees. Subtracting the
+        // Atan2 gives the bearing in radians and Rad2Deg turns it into degrees. Subtracting the
         // centre object's yaw makes the radar turn with it, so blips stay relative to its facing.
-        float deltaY = Mathf.Atan2(centerPosition.x - objectPosition.x, centerPosition.z - objectPosition.z) * 57.29578f - 270 - centerObject.eulerAngles.y;
-        float blipX = distanceToCenter * Mathf.Cos(((float) deltaY * Mathf.PI / 180));
-        float blipY = distanceToCenter * Mathf.Sin(((float) deltaY * Mathf.PI / 180));
+        float deltaY = Mathf.Atan2(centerPosition.x - objectPosition.x, centerPosition.z - objectPosition.z) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;
+        float blipX = distanceToCenter * Mathf.Cos(deltaY * Mathf.PI / 180);
+        float blipY = distanceToCenter * Mathf.Sin(deltaY * Mathf.PI / 180);
         // mapScale turns world units into screen pixels, so a larger value spreads blips further
         // from the centre.
         blipX *= mapScale;
@@ -100,23 +98,18 @@ public class Radar : MonoBehaviour {
         }
     }
     public virtual void DrawBlipsForEnemies() {
-        var enemies = ((GameObject[]) (null));
-        var branches = ((GameObject[]) (null));
-        var earths = ((GameObject[]) (null));
-        var moons = ((GameObject[]) (null));
         // Each group is drawn in turn, so moons paint over earths, earths over branches, and
         // branches over enemies where they overlap.
-        enemies = GameObject.FindGameObjectsWithTag(this.enemyTag);
-        branches = GameObject.FindGameObjectsWithTag(this.sucuTag);
-        earths = GameObject.FindGameObjectsWithTag(this.earthTag);
-        moons = GameObject.FindGameObjectsWithTag(this.moonTag);
+        var enemies = GameObject.FindGameObjectsWithTag(this.enemyTag);
+        var branches = GameObject.FindGameObjectsWithTag(this.sucuTag);
+        var earths = GameObject.FindGameObjectsWithTag(this.earthTag);
+        var moons = GameObject.FindGameObjectsWithTag(this.moonTag);
         float currentDistance = float.PositiveInfinity;
         var playerPosition = this.transform.position;
         {
-            var enemy = ((GameObject[]) enemies);
             int enemyIndex = 0;
-            for (; enemyIndex < enemy.Length; ++enemyIndex) {
-                var anEnemy = (enemy[enemyIndex] as GameObject);
+            for (; enemyIndex < enemies.Length; ++enemyIndex) {
+                var anEnemy = enemies[enemyIndex];
                 var aTexture = blip;
                 // When this is on, every object with one of the four tags is expected to carry an
                 // EnemyAI component, because isChasing is read from it.
@@ -130,10 +123,9 @@ public class Radar : MonoBehaviour {
             }
         };
         {
-            var branch = ((GameObject[]) branches);
             int branchIndex = 0;
-            for (; branchIndex < branch.Length; ++branchIndex) {
-                var aBranch = (branch[branchIndex] as GameObject);
+            for (; branchIndex < branches.Length; ++branchIndex) {
+                var aBranch = branches[branchIndex];
                 var bTexture = this.branch;
                 if (this.checkAIscript) {
                     var branchInfo = (aBranch.GetComponent("EnemyAI") as EnemyAI);
@@ -145,29 +137,27 @@ public class Radar : MonoBehaviour {
             }
         };
         {
-            var ear = ((GameObject[]) earths);
-            int earIndex = 0;
-            for (; earIndex < ear.Length; ++earIndex) {
-                var anEar = (ear[earIndex] as GameObject);
-                var cTexture = (Texture)earth;
+            int earthIndex = 0;
+            for (; earthIndex < earths.Length; ++earthIndex) {
+                var anEarth = earths[earthIndex];
+                var cTexture = earth;
                 if (this.checkAIscript) {
-                    var earInfo = (anEar.GetComponent("EnemyAI") as EnemyAI);
-                    if (earInfo.isChasing) {
+                    var earthInfo = (anEarth.GetComponent("EnemyAI") as EnemyAI);
+                    if (earthInfo.isChasing) {
                         cTexture = this.earthChasing;
                     }
                 }
-                this.drawBlip(anEar, cTexture);
+                this.drawBlip(anEarth, cTexture);
             }
         };
         {
-            var moo = ((GameObject[]) moons);
-            int mooIndex = 0;
-            for (; mooIndex < moo.Length; ++mooIndex) {
-                var aMoon = (moo[mooIndex] as GameObject);
+            int moonIndex = 0;
+            for (; moonIndex < moons.Length; ++moonIndex) {
+                var aMoon = moons[moonIndex];
                 var dTexture = moon;
                 if (this.checkAIscript) {
-                    var mooInfo = (aMoon.GetComponent("EnemyAI") as EnemyAI);
-                    if (mooInfo.isChasing) {
+                    var moonInfo = (aMoon.GetComponent("EnemyAI") as EnemyAI);
+                    if (moonInfo.isChasing) {
                         dTexture = this.moonChasing;
                     }
                 }
@@ -250,19 +240,19 @@ public class AspectRadio : MonoBehaviour {
         // which is NaN. NaN matches no ratio, so the "other" texture is used.
         this.aspect = (this.SW * 1f) / ((this.SH * 1f));
         if (this.aspect == this.cua_tres) {
-            this.back.guiTexture.texture = (this.ct as Texture);
+            this.back.guiTexture.texture = this.ct;
         }
         if (this.aspect == this.cin_cua) {
-            this.back.guiTexture.texture = (this.cc as Texture);
+            this.back.guiTexture.texture = this.cc;
         }
         if (this.aspect == this.dieci_diez) {
-            this.back.guiTexture.texture = (this.dd as Texture);
+            this.back.guiTexture.texture = this.dd;
         }
         if (this.aspect == this.dieci_nueve) {
-            this.back.guiTexture.texture = (this.dn as Texture);
+            this.back.guiTexture.texture = this.dn;
         }
         if (!(this.aspect == this.cua_tres) && !(this.aspect == this.cin_cua) && !(this.aspect == this.dieci_diez) && !(this.aspect == this.dieci_nueve)) {
-            this.back.guiTexture.texture = (this.other as Texture);
+            this.back.guiTexture.texture = this.other;
         }
     }
     public virtual void Main() {
