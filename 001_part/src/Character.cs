@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 
@@ -34,7 +32,7 @@ public class Character : MonoBehaviour
         else
         {
             // Otherwise both are joined as "character|config".
-            generator = CharacterGenerator.CreateWithConfig(RuntimeServices.op_Addition(RuntimeServices.op_Addition(character, "|"), this.config));
+            generator = CharacterGenerator.CreateWithConfig(character + "|" + this.config);
         }
 
         while (!generator.ConfigReady)
