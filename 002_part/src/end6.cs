@@ -48,7 +48,7 @@ public class end6 : MonoBehaviour {
 			alpha.a = Mathf.Lerp(0.0f, 1f, (Time.time - StartTime)/3);    
 			GUI.color = alpha;
 			
-			GUI.DrawTexture(new Rect(0, 0, (float)Screen.width, (float)Screen.height),fadeTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height),fadeTexture);
 			if(alpha.a == 1){
 				StartFade = false;
 				StartFade2 = true;
@@ -67,7 +67,7 @@ public class end6 : MonoBehaviour {
 			alpha.a = Mathf.Lerp(1, 0.0f, (Time.time - StartTime)/3);    
 			GUI.color = alpha;
 			
-			GUI.DrawTexture(new Rect(0, 0, (float)Screen.width, (float)Screen.height),fadeTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height),fadeTexture);
 			if(alpha.a == 0){
 				StartFade2 = false;
 				iceCube.GetComponent<iceMelt>().enabled = true;

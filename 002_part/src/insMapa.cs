@@ -27,14 +27,14 @@ public class insMapa : MonoBehaviour
 	private void info()
 	{
         // The font size (w+h)/100, 30 at 1920x1080, stays on the shared skin.
-        GUI.skin.label.fontSize = (Screen.width + Screen.height) / 0x64;
-        GUI.skin.button.fontSize = (Screen.width + Screen.height) / 0x64;
+        GUI.skin.label.fontSize = (Screen.width + Screen.height) / 100;
+        GUI.skin.button.fontSize = (Screen.width + Screen.height) / 100;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2 - Screen.width / 6), (float)(Screen.height / 2 - Screen.height / 6), (float)(Screen.width / 3), (float)(Screen.height / 3)), this.fondo);
-		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 7), (float)Screen.height / 2.4f, (float)Screen.width / 3.5f, (float)(Screen.height / 15)), this.text);
+		GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 6, Screen.height / 2 - Screen.height / 6, Screen.width / 3, Screen.height / 3), this.fondo);
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 7, Screen.height / 2.4f, Screen.width / 3.5f, Screen.height / 15), this.text);
 		// x = w/2 - w/15.56 with width w/7.78 centers the button. Accepting restores control and
 		// removes this notice.
-		if (GUI.Button(new Rect((float)(Screen.width / 2) - (float)Screen.width / 15.56f, (float)Screen.height / 1.7f, (float)Screen.width / 7.78f, (float)Screen.height / 18.94f), string.Empty, this.aceptar)){
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 15.56f, Screen.height / 1.7f, Screen.width / 7.78f, Screen.height / 18.94f), string.Empty, this.aceptar)){
 		    show = false;
 		    this.player.GetComponent<BotControlScript>().enabled = true;
 		    Destroy(gameObject);

@@ -54,13 +54,13 @@ public class messageS : MonoBehaviour
 
 	private void mess()
 	{
-		GUI.Box(new Rect(0f, (float)(Screen.height - Screen.height / 6), (float)Screen.width, (float)Screen.height / 6f), string.Empty);
+		GUI.Box(new Rect(0f, Screen.height - Screen.height / 6, Screen.width, Screen.height / 6f), string.Empty);
 		// GUI.skin is shared, so the font size (w+h)/90 (33 at 1920x1080) and the white text carry
 		// into later labels.
-		GUI.skin.label.fontSize = (Screen.width + Screen.height) / 0x5a;
+		GUI.skin.label.fontSize = (Screen.width + Screen.height) / 90;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.label.normal.textColor = Color.white;
-		GUI.Label(new Rect((float)(Screen.width / 2) - (float)Screen.width / 2.06f, (float)(Screen.height - Screen.height / 6), (float)Screen.width / 1.03f, (float)(Screen.height / 6)), this.text);
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.06f, Screen.height - Screen.height / 6, Screen.width / 1.03f, Screen.height / 6), this.text);
 	}
 
 	private IEnumerator Wait()

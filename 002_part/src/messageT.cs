@@ -43,12 +43,12 @@ public class messageT : MonoBehaviour
 
 	private void mess()
 	{
-		GUI.Box(new Rect(0f, (float)(Screen.height - Screen.height / 6), (float)Screen.width, (float)Screen.height / 6f), string.Empty);
-		GUI.skin.label.fontSize = (Screen.width + Screen.height) / 0x5a;
+		GUI.Box(new Rect(0f, Screen.height - Screen.height / 6, Screen.width, Screen.height / 6f), string.Empty);
+		GUI.skin.label.fontSize = (Screen.width + Screen.height) / 90;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		// x = w/2 - w/2.06 with width w/1.03 leaves equal side margins, about 28 px each at 1920
 		// wide.
-		GUI.Label(new Rect((float)(Screen.width / 2) - (float)Screen.width / 2.06f, (float)(Screen.height - Screen.height / 6), (float)Screen.width / 1.03f, (float)(Screen.height / 6)), this.text);
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.06f, Screen.height - Screen.height / 6, Screen.width / 1.03f, Screen.height / 6), this.text);
 	}
 
 	private IEnumerator Wait()

@@ -26,17 +26,17 @@ public class pause_menu : MonoBehaviour
 	{
 		if(this.isPaused)
         {
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2) - (float)Screen.width / 6f, (float)(Screen.height / 2) - (float)Screen.height / 6f, (float)Screen.width / 3f, (float)Screen.height / 3f), this.fondo);
+			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 6f, Screen.height / 2 - Screen.height / 6f, Screen.width / 3f, Screen.height / 3f), this.fondo);
 			// x = w/2 - w/11.67 with width w/5.835 centers each button, about 329 by 76 px at
 			// 1920x1080.
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2) - (float)Screen.width / 11.67f, (float)Screen.height / 2.8f, (float)Screen.width / 5.835f, (float)Screen.height / 14.205f), this.pausa);
-			if(GUI.Button(new Rect((float)(Screen.width / 2) - (float)Screen.width / 11.67f, (float)Screen.height / 2.2f, (float)Screen.width / 5.835f, (float)Screen.height / 14.205f), string.Empty, this.button1))
+			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 11.67f, Screen.height / 2.8f, Screen.width / 5.835f, Screen.height / 14.205f), this.pausa);
+			if(GUI.Button(new Rect(Screen.width / 2 - Screen.width / 11.67f, Screen.height / 2.2f, Screen.width / 5.835f, Screen.height / 14.205f), string.Empty, this.button1))
 			{
             	Time.timeScale = 1f;
             	this.isPaused = false;
             	AudioListener.pause = false;
         	}
-			if(GUI.Button(new Rect((float)(Screen.width / 2) - (float)Screen.width / 11.67f, (float)Screen.height / 1.9f, (float)Screen.width / 5.835f, (float)Screen.height / 14.205f), string.Empty, this.button2))
+			if(GUI.Button(new Rect(Screen.width / 2 - Screen.width / 11.67f, Screen.height / 1.9f, Screen.width / 5.835f, Screen.height / 14.205f), string.Empty, this.button2))
 			{
                 // timeScale and the audio pause survive a scene load, so both are reset before
                 // leaving.
