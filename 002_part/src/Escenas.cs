@@ -128,9 +128,7 @@ public class Escenas : MonoBehaviour
             text = string.Empty;
         }
 
-        // 271 is KeyCode.KeypadEnter; the check runs on every GUI event while the key is reported,
-        // so Action can start more than once.
-        if (Event.current.keyCode == KeyCode.Return || (int)Event.current.keyCode == 271)
+        if (Event.current.keyCode == KeyCode.Return || Event.current.keyCode == KeyCode.KeypadEnter)
         {
             if (text != string.Empty)
             {

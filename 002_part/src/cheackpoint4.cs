@@ -34,7 +34,7 @@ public class cheackpoint4 : MonoBehaviour {
 		GameObject Child = GameObject.Find ("EagleA");
 		// Only rebuilds the eagle setup when the eagleControl is missing from "EagleA"; otherwise
 		// only the pose is reset.
-		if(!(bool)Child.GetComponent<eagleControl>()){
+		if(!Child.GetComponent<eagleControl>()){
 		GameObject.Find ("Main Camera").GetComponent<Camera>().enabled = true;
 		A.GetComponent<FlightSim>().enabled=true;
 		Child.AddComponent<eagleControl>();

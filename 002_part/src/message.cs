@@ -10,11 +10,10 @@ public class message : MonoBehaviour
 		{
 			// A caption already on screen blocks this one. doit is reset below, so the trigger
 			// stays armed and fires on a later entry.
-			message[] array = UnityEngine.Object.FindObjectsOfType(typeof(message)) as message[];
-			for (int i = 0; i < array.Length; i++)
+			message[] messages = UnityEngine.Object.FindObjectsOfType(typeof(message)) as message[];
+			for (int i = 0; i < messages.Length; i++)
 			{
-				message message2 = array[i];
-				if (message2.isShow)
+				if (messages[i].isShow)
 				{
 					this.doit = false;
 				}

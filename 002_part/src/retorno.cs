@@ -38,9 +38,9 @@ public class retorno : MonoBehaviour {
 		ship.GetComponent<shipControl>().enabled = false;
         // The player is taken from spaceShip, replacing the inspector value.
         player = shipCon.GetComponent<spaceShip>().player.transform;
-		(player as Transform).gameObject.SetActive(true);
+		player.gameObject.SetActive(true);
 		player.position = playerPos.position;
-		(player as Transform).GetComponent<BotControlScript>().enabled = false;
+		player.GetComponent<BotControlScript>().enabled = false;
 		shipCon.GetComponent<spaceShip>().change3 = false;
 		Camera.main.GetComponent<ThirdPersonCameraP>().enabled = true;
 		ship.position = shipPos.position;

@@ -20,8 +20,7 @@ public class shakeShip : MonoBehaviour
         }
         else if (!collider.enabled)
         {
-            GameObject obj = null;
-            obj = (UnityEngine.Object.Instantiate(explosion, transform.position, transform.rotation) as GameObject);
+            GameObject obj = UnityEngine.Object.Instantiate(explosion, transform.position, transform.rotation) as GameObject;
             obj.AddComponent("reLevel");
             // Destroy takes effect after this frame, so the line below still runs.
             UnityEngine.Object.Destroy(gameObject);
