@@ -6,31 +6,19 @@ using UnityEngine;
 /// </summary>
 public class control : MonoBehaviour{
 public void Start () {
-		// pixelInset returns a copy, so each change must be written back before it takes effect.
+		// pixelInset returns a copy, so the changed copy is written back.
 		Rect inset=guiTexture.pixelInset;
 		inset.x=Screen.width/5.9f;
-		guiTexture.pixelInset=inset;
-		inset=guiTexture.pixelInset;
 		inset.y=Screen.height/6;
-		guiTexture.pixelInset=inset;
-		inset=guiTexture.pixelInset;
 		inset.width=Screen.width/1.4f;
-		guiTexture.pixelInset=inset;
-		inset=guiTexture.pixelInset;
 		inset.height=Screen.height/1.7f;
 		guiTexture.pixelInset=inset;
 }
 public void Update () {
 		Rect inset=guiTexture.pixelInset;
 		inset.x=Screen.width/5.9f;
-		guiTexture.pixelInset=inset;
-		inset=guiTexture.pixelInset;
 		inset.y=Screen.height/6;
-		guiTexture.pixelInset=inset;
-		inset=guiTexture.pixelInset;
 		inset.width=Screen.width/1.4f;
-		guiTexture.pixelInset=inset;
-		inset=guiTexture.pixelInset;
 		inset.height=Screen.height/1.7f;
 		guiTexture.pixelInset=inset;
 }
