@@ -104,8 +104,6 @@ public class Radar : MonoBehaviour {
         var branches = GameObject.FindGameObjectsWithTag(this.sucuTag);
         var earths = GameObject.FindGameObjectsWithTag(this.earthTag);
         var moons = GameObject.FindGameObjectsWithTag(this.moonTag);
-        float currentDistance = float.PositiveInfinity;
-        var playerPosition = this.transform.position;
         {
             int enemyIndex = 0;
             for (; enemyIndex < enemies.Length; ++enemyIndex) {
